@@ -55,6 +55,10 @@ namespace Zeal
             /// </summary>
             public const int ROMIMAPGE_SIZE = 65536;
             /// <summary>
+            /// 比較・アップロードで扱うByte数
+            /// </summary>
+            public const int DataLength_6400 = 6400;
+            /// <summary>
             /// ROMイメージデータ
             /// </summary>
             public byte[] RomImage { get; set; }
@@ -483,6 +487,10 @@ namespace Zeal
             /// リードライトデータエリアの最大Byte数
             /// </summary>
             public const int ROMIMAPGE_SIZE = 65536;
+            /// <summary>
+            /// 比較・アップロードで扱うByte数
+            /// </summary>
+            public const int DataLength_12300 = 12300;
             /// <summary>
             /// ROMイメージデータ
             /// </summary>

@@ -889,4 +889,18 @@ namespace Zeal
 
 
     }
+
+    /// <summary>
+    /// FormSlaveDeviceSettingのグリッドの列番号
+    /// </summary>
+    public class CFixedSlaveColumnCellIndex
+    {
+        public enum CColumnIndex
+        {
+            MapRegister = 1,
+            StateRegister = 2,
+            SettingRegister = 3,
+            MonitorRegister = 4
+        }
+    }
 }

@@ -698,8 +698,49 @@ namespace Zeal
         }
     }
 
+    /// <summary>
+    /// 番号で取得するUI文字列
+    /// </summary>
+    internal static class UiInfoId
+    {
+        public const int SLAVE_MYPAGE = 1099;
+        public const int SLAVEMESSAGE_DEFAULT = 2507;
+        public const int SLAVEREST_DEFAULT = 2508;
+    }
+
+    /// <summary>
+    /// 番号で取得するメッセージ
+    /// </summary>
+    internal static class MessageId
+    {
+        public const int SAME_OVERWRITED_FALE = 700;
+        public const int FILE_EXTRACTION_COMPLETED = 701;
+    }
+
     internal class CDisplayString
     {
+        /// <summary>
+        /// FormAllRegisterMapで使うUI文字列の番号
+        /// </summary>
+        public enum IDs
+        {
+            MenuFile = 100,
+            MenuFileSaveAs = 104,
+            OverlapTitle = 2003,
+            OverlapString = 2004,
+            RegisterNameAndNum = 1100,
+            RegisterRange = 1101,
+            DeviceName = 1102,
+            ItemName = 1103,
+            ModbusID = 1104,
+            StartCh = 1105,
+            GroupNum = 1106,
+            Attribute = 1107,
+            NotUpdateFlag = 1108,
+            Comment = 1109,
+            FormAllRegisterMap = 1110
+        }
+
         public int Version { get; set; }
 
         private List<Text> Messages { get; set; }

@@ -1,0 +1,1 @@
+namespace Zeal { public class FormHelp : System.Windows.Forms.Form { public FormHelp(FormMain m) {} } }

@@ -1,0 +1,1 @@
+namespace Zeal { public class FormPassWord : System.Windows.Forms.Form { public FormPassWord(string m) {} } }

@@ -1,0 +1,1 @@
+namespace Zeal { public class FormStartCom : System.Windows.Forms.Form { public FormStartCom(FormMain m) {} public void CreateViewStartDownload(){} public void CreateViewStartUpload(){} public void CreateViewStartCompare(){} } }
