@@ -138,17 +138,21 @@ namespace P04Com1
     }
 
     /// <summary>
-    /// Starts one exchange: clears what is left in the receive buffer and the status codes, then
-    /// writes length bytes. Returns false with COM_EXCEPTION2_PORT when the port is closed and
+    /// Clears what is left in the receive buffer, then writes length bytes. The first Send after
+    /// EndExchange starts a new exchange and clears the status codes; later ones keep them until
+    /// EndExchange. Returns false with COM_EXCEPTION2_PORT when the port is closed and
     /// COM_EXCEPTION3_SEND_TIMEOUT when the write fails.
     /// </summary>
     public bool Send(byte[] data, int length)
     {
+      if (m_Stat.IsIdle)
+      {
+        m_Stat.Exception = CStat.COM_EXCEPTION0_NONE;
+        m_Stat.ErrReceived = CStat.COM_ERR_RECEIVED0_NONE;
+      }
       m_Stat.IsActCom = true;
       m_Stat.IsIdle = false;
       m_Stat.IsCompleted = false;
-      m_Stat.Exception = CStat.COM_EXCEPTION0_NONE;
-      m_Stat.ErrReceived = CStat.COM_ERR_RECEIVED0_NONE;
       if (!m_Port.IsOpen)
       {
         m_Stat.Exception = CStat.COM_EXCEPTION2_PORT;

@@ -250,6 +250,7 @@ namespace Zeal
             // address. The add is allowed only if that line is a blank row at least as long as the
             // new line. The comparison uses the blank row's whole length and ignores the offset of
             // the new address within it.
+            ret = false;
             for (int j = targetPage.Line.Count - 1; j >= 0; j--)
             {
                 if (targetPage.Line[j].StartAddress <= lineData.StartAddress)

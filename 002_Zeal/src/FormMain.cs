@@ -1691,6 +1691,10 @@ namespace Zeal
             m_contextMenuSlaveDevices.MenuItems.Add(DisplayString.GetUiInfo(153));
             m_contextMenuSlaveDevices.MenuItems.Add(DisplayString.GetUiInfo(154));
             m_contextMenuSlaveDevices.MenuItems.Add(DisplayString.GetUiInfo(159));
+            m_contextMenuSlaveDevices.MenuItems[0].Click += new EventHandler(this.MenuDeviceSlaveDeviceSetting_Click);
+            m_contextMenuSlaveDevices.MenuItems[1].Click += new EventHandler(this.MenuDeviceDownload_Click);
+            m_contextMenuSlaveDevices.MenuItems[2].Click += new EventHandler(this.MenuDeviceUpload_Click);
+            m_contextMenuSlaveDevices.MenuItems[3].Click += new EventHandler(this.MenuDeviceCompare_Click);
 
             // アイテムリスト アイテム選択タブ
             m_contextMenuItemList.Items.Clear();
@@ -2699,7 +2703,7 @@ namespace Zeal
 								iStartRegister = Line.Line.StartAddress;
 								iStartRegisterRegId = Line.Line.RegisterNameNum;
 							}
-							if (iEndRegister < Line.Line.StartAddress)
+							if (iEndRegister < Line.Line.StartAddress + Line.Line.Length)
 							{
 								// The stored end is one past the line's last register. A line at
 								// 100 with length 4 gives 104.
@@ -4057,6 +4061,7 @@ namespace Zeal
 				dataGridView.Columns.Add("", this.DisplayString.GetUiInfo(1107));
 				dataGridView.Columns.Add("", this.DisplayString.GetUiInfo(1108));
 				dataGridView.Columns.Add("", this.DisplayString.GetUiInfo(1109));
+				dataGridView.Columns[2].Visible = this.CurrentMode.IsEnableShowTargetDevice;
 				foreach (DataGridViewColumn column in dataGridView.Columns)
 				{
 					column.SortMode = DataGridViewColumnSortMode.NotSortable;
