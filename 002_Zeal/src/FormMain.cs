@@ -3448,9 +3448,9 @@ namespace Zeal
 			for (int PageId = 0; PageId < this.ViewDataItemList.ItemListPage.Count; PageId++)
 			{
 				TabPage tabPage = new TabPage();
-				this.tabControlItemList.Controls.Add(tabPage);
 				DataGridView dataGridView = new DataGridView();
 				tabPage.Controls.Add(dataGridView);
+				this.tabControlItemList.Controls.Add(tabPage);
 				dataGridView.Font = this.Font;
 				dataGridView.Dock = DockStyle.Fill;
 				dataGridView.RowHeadersVisible = false;
