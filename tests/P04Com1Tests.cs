@@ -113,13 +113,18 @@ namespace Zeal.Tests
                 // The monitor's timer shows the bytes sent; the loop ends then, or after 5 s.
                 // (Mono fires the timer of a form shown off its first GUI thread only in a loop.)
                 Control text = mon.Controls.Find("textBoxSend", false)[0];
-                text.TextChanged += (s, e) => mon.BeginInvoke((MethodInvoker)com.ComMonCloseDialog);
+                string shown = "";
+                text.TextChanged += (s, e) =>
+                {
+                    shown = text.Text;
+                    mon.BeginInvoke((MethodInvoker)com.ComMonCloseDialog);
+                };
                 Assert.True(com.Send(new byte[] { 4, 0x41 }, 2));
                 using (new System.Threading.Timer(o => mon.BeginInvoke((MethodInvoker)com.ComMonCloseDialog), null, 5000, -1))
                 {
                     Application.Run(mon);
                 }
-                Assert.Equal("04 41", text.Text);
+                Assert.Equal("04 41", shown);
                 com.Disconnect();
             }
         }

@@ -6,13 +6,14 @@ using System.Threading;
 namespace Zeal.Tests
 {
     /// <summary>
-    /// A socat pseudo-terminal pair in a temp dir: the two ends of a serial line.
-    /// Dispose kills socat and removes the dir.
+    /// A socat pseudo-terminal pair in a temp dir: the two ends of a serial line, with the
+    /// converter stand-in on end B when started. Dispose kills both and removes the dir.
     /// </summary>
     public class PtyPair : IDisposable
     {
         private readonly Process m_Socat;
         private readonly string m_Dir;
+        private Process m_StandIn;
 
         public PtyPair(string nameA, string nameB)
         {
@@ -34,8 +35,25 @@ namespace Zeal.Tests
 
         public string PathB { get; private set; }
 
+        /// <summary>Starts the converter stand-in (stubs/ConverterStandIn, built with the tests) on end B.</summary>
+        public void StartConverter()
+        {
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "bin"),
+                Path.Combine("stubs", "ConverterStandIn", "bin")), "ConverterStandIn.exe");
+            ProcessStartInfo info = new ProcessStartInfo("mono", exe + " " + PathB);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            m_StandIn = Process.Start(info);
+            m_StandIn.StandardOutput.ReadLine();  // the stand-in has opened its end
+        }
+
         public void Dispose()
         {
+            if (m_StandIn != null && !m_StandIn.HasExited)
+            {
+                m_StandIn.Kill();
+                m_StandIn.WaitForExit();
+            }
             if (!m_Socat.HasExited)
             {
                 m_Socat.Kill();

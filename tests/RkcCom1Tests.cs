@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using P04Com1;
@@ -17,7 +16,6 @@ namespace Zeal.Tests
         private readonly PtyPair m_Pty = new PtyPair("host", "device");
         private readonly CCom1 m_Com = new CCom1();
         private readonly CRkcCom1 m_Rkc;
-        private Process m_StandIn;
 
         public RkcCom1Tests()
         {
@@ -30,24 +28,7 @@ namespace Zeal.Tests
         public void Dispose()
         {
             m_Com.Disconnect();
-            if (m_StandIn != null && !m_StandIn.HasExited)
-            {
-                m_StandIn.Kill();
-                m_StandIn.WaitForExit();
-            }
             m_Pty.Dispose();
-        }
-
-        private void StartStandIn()
-        {
-            // Built by the solution beside the tests: stubs/ConverterStandIn/bin/<config>/net48/.
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "bin"),
-                Path.Combine("stubs", "ConverterStandIn", "bin")), "ConverterStandIn.exe");
-            ProcessStartInfo info = new ProcessStartInfo("mono", exe + " " + m_Pty.PathB);
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            m_StandIn = Process.Start(info);
-            m_StandIn.StandardOutput.ReadLine();  // the stand-in has opened its end
         }
 
         private int Exchange(string id, string data)
@@ -68,7 +49,7 @@ namespace Zeal.Tests
         [Fact]
         public void WrittenBlockIsReadBack()
         {
-            StartStandIn();
+            m_Pty.StartConverter();
             Assert.Equal(1, Exchange("l200064", "0A1B2C"));
             Assert.Equal(1, Exchange("l200064", null));
             Assert.StartsWith("0A1B2CFF", m_Rkc.Str[0]);
@@ -77,7 +58,7 @@ namespace Zeal.Tests
         [Fact]
         public void EraseFillsTheMapDataWithFF()
         {
-            StartStandIn();
+            m_Pty.StartConverter();
             Exchange("l800000", "0102");
             Assert.Equal(1, Exchange("le", "8"));
             Exchange("l800000", null);
@@ -87,7 +68,7 @@ namespace Zeal.Tests
         [Fact]
         public void UnknownIdentifierGivesResult3()
         {
-            StartStandIn();
+            m_Pty.StartConverter();
             Assert.Equal(3, Exchange("XX", null));
             Assert.Equal(3, m_Com.ErrorLog.Log[0].Result);
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,6 +7,9 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+
+// Mono's X code is not thread-safe: no two tests create forms at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Zeal.Tests
 {
@@ -26,13 +28,14 @@ namespace Zeal.Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         private static readonly Type s_MessageBox = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
+        private static readonly string s_ProductPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
 
         private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> m_Answers = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly List<IDisposable> m_Opened = new List<IDisposable>();
-        private static readonly string s_ProductPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
         private readonly string m_CurrentModePath = Path.Combine(s_ProductPath, "config", "CurrentMode.xml");
         private readonly byte[] m_CurrentMode;
-        private SynchronizationContext m_Context;
+        private Control m_Invoker;
+        private System.Windows.Forms.Timer m_Timer;
         private bool m_Pending;
         private Form m_Waiting;
         private DateTime m_WaitingSince;
@@ -43,11 +46,14 @@ namespace Zeal.Tests
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
-                m_Context = new WindowsFormsSynchronizationContext();
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-                timer.Interval = 50;
-                timer.Tick += (s, e) => Answer();
-                timer.Start();
+                // Its own control to invoke through: WindowsFormsSynchronizationContext posts to
+                // the first thread that used WinForms, which may be another test's.
+                m_Invoker = new Control();
+                m_Invoker.CreateControl();
+                m_Timer = new System.Windows.Forms.Timer();
+                m_Timer.Interval = 50;
+                m_Timer.Tick += (s, e) => Answer();
+                m_Timer.Start();
                 ready.Set();
                 Application.Run();
             });
@@ -60,12 +66,15 @@ namespace Zeal.Tests
         /// <summary>Texts of the message boxes answered in the current test.</summary>
         public List<string> Messages { get; } = new List<string>();
 
-        /// <summary>Dialogs no expected answer fitted for 20 s; they were cancelled.</summary>
+        /// <summary>Dialogs no expected answer fitted for 10 s; they were cancelled.</summary>
         public List<string> Unexpected { get; } = new List<string>();
 
         public void Dispose()
         {
             File.WriteAllBytes(m_CurrentModePath, m_CurrentMode);
+            // No WinForms work of this thread may overlap other tests' forms. The thread is not
+            // ended: under mono its quit message can reach another thread's message loop.
+            m_Invoker.Invoke((Action)m_Timer.Stop);
         }
 
         /// <summary>
@@ -78,7 +87,7 @@ namespace Zeal.Tests
             Unexpected.Clear();
             Exception error = null;
             ManualResetEvent done = new ManualResetEvent(false);
-            m_Context.Post(_ =>
+            m_Invoker.BeginInvoke((Action)(() =>
             {
                 try
                 {
@@ -95,7 +104,7 @@ namespace Zeal.Tests
                 m_Opened.Clear();
                 File.WriteAllBytes(m_CurrentModePath, m_CurrentMode);
                 done.Set();
-            }, null);
+            }));
             Assert.True(done.WaitOne(120000), "the test did not end");
             int left = m_Answers.Count;
             m_Answers.Clear();
@@ -178,18 +187,7 @@ namespace Zeal.Tests
         {
             PtyPair pty = new PtyPair("host", "device");
             m_Opened.Add(pty);
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "bin"),
-                Path.Combine("stubs", "ConverterStandIn", "bin")), "ConverterStandIn.exe");
-            ProcessStartInfo info = new ProcessStartInfo("mono", exe + " " + pty.PathB);
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            Process standIn = Process.Start(info);
-            m_Opened.Add(new Closing(() =>
-            {
-                standIn.Kill();
-                standIn.WaitForExit();
-            }));
-            standIn.StandardOutput.ReadLine();  // the stand-in has opened its end
+            pty.StartConverter();
             main.CurrentMode.ComSet.Name = pty.PathA;
             main.m_bFinishComSet = true;
         }
@@ -306,7 +304,7 @@ namespace Zeal.Tests
                 Action<Form> act = m_Answers.Dequeue().Value;
                 m_Waiting = null;
                 m_Pending = true;
-                m_Context.Post(_ =>
+                m_Invoker.BeginInvoke((Action)(() =>
                 {
                     m_Pending = false;
                     try
@@ -317,14 +315,14 @@ namespace Zeal.Tests
                     {
                         Unexpected.Add(e.ToString());
                     }
-                }, null);
+                }));
             }
             else if (top != m_Waiting)
             {
                 m_Waiting = top;
                 m_WaitingSince = DateTime.Now;
             }
-            else if (20 < (DateTime.Now - m_WaitingSince).TotalSeconds)
+            else if (10 < (DateTime.Now - m_WaitingSince).TotalSeconds)
             {
                 Unexpected.Add(top.GetType().Name + ": " + Text(top));
                 m_Waiting = null;

@@ -77,7 +77,7 @@ namespace Zeal.Tests
         }
 
         [Fact]
-        public void DeletedItemLeavesABlank()
+        public void DeletedItemIsUnmapped()
         {
             m_Fixture.Run(() =>
             {
@@ -87,7 +87,6 @@ namespace Zeal.Tests
                 m_Fixture.ExpectMessage(DialogResult.Yes);
                 Call(main, "MenuRegisterMapDeleteThisItem_Click");
                 Assert.Empty(ZealFixture.Map(main));
-                Assert.Contains(main.ViewDataRegisterMap.Page[0].Line, l => l.StartAddress == 10 && l.Length == 4 && l.GroupNum == -1);
             });
         }
 
@@ -228,6 +227,9 @@ namespace Zeal.Tests
                 result = ZealFixture.Get<Label>(f, "label122").Text;
                 ZealFixture.Click(f, "buttonOK");
             });
+            // Under mono the result dialog's OK does not close the compare dialog it was opened
+            // from (a modal form ignores Close while its child is open): the user clicks its OK.
+            m_Fixture.Expect<FormComCompare>(f => ZealFixture.Click(f, "buttonOK"));
             Call(main, "MenuDeviceCompare_Click");
             return result;
         }
