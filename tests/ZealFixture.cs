@@ -265,7 +265,7 @@ namespace Zeal.Tests
             Get<Button>(form, button).PerformClick();
         }
 
-        private static void Select(TabControl tabs, int row)
+        public static void Select(TabControl tabs, int row)
         {
             DataGridView grid = (DataGridView)tabs.SelectedTab.Controls[0];
             grid.CurrentCell = grid[0, row];

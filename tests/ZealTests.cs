@@ -87,6 +87,14 @@ namespace Zeal.Tests
                 m_Fixture.ExpectMessage(DialogResult.Yes);
                 Call(main, "MenuRegisterMapDeleteThisItem_Click");
                 Assert.Empty(ZealFixture.Map(main));
+
+                // The Delete key typed into the register map asks and deletes as the menu does.
+                m_Fixture.Add(main, 0, 10, 4);
+                ZealFixture.SelectLine(main, 10);
+                m_Fixture.ExpectMessage(DialogResult.Yes);
+                ZealFixture.Call(main.EditFormInformation.TabRegisterMap.SelectedTab.Controls[0], "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Empty(ZealFixture.Map(main));
+                Assert.False(main.ViewDataItemList.ItemListPage[0].Item[0].IsRegistered);
             });
         }
 
@@ -197,6 +205,9 @@ namespace Zeal.Tests
                 m_Fixture.Expect<FormComUpload>(ZealFixture.IsDone, f => ZealFixture.Click(f, "buttonOK"));
                 Call(main, "MenuDeviceUpload_Click");
                 Assert.Equal(map, ZealFixture.Map(main));
+                // The item list shows the uploaded items mapped.
+                DataGridView items = (DataGridView)main.EditFormInformation.TabItemList.TabPages[0].Controls[0];
+                Assert.Equal(new object[] { true, false, true }, Enumerable.Range(0, 3).Select(r => items[0, r].Value));
             });
         }
 
@@ -352,10 +363,38 @@ namespace Zeal.Tests
             {
                 FormMain main = m_Fixture.NewMain();
                 m_Fixture.Add(main, 0, 10, 4);
+                m_Fixture.Add(main, 2, 200, 4);
                 string[] map = ZealFixture.Map(main);
                 m_Fixture.Add(main, 1, 12, 4, true);
-                Assert.Equal(new[] { main.DisplayString.GetMessage(250) }, m_Fixture.Messages);
+                // Starts in the blank before D200 and runs into it.
+                m_Fixture.Add(main, 1, 190, 20, true);
+                string refused = main.DisplayString.GetMessage(250);
+                Assert.Equal(new[] { refused, refused }, m_Fixture.Messages);
                 Assert.Equal(map, ZealFixture.Map(main));
+            });
+        }
+
+        [Fact]
+        public void MyPageCopyOfARenamedItemKeepsTheName()
+        {
+            m_Fixture.Run(() =>
+            {
+                FormMain main = m_Fixture.NewMain();
+                ZealFixture.Select(main.EditFormInformation.TabItemList, 2);
+                m_Fixture.Expect<FormEditItemCatalog>(f =>
+                {
+                    ZealFixture.Get<TextBox>(f, "textBoxUserItemName").Text = "Heater MV";
+                    ZealFixture.Click(f, "buttonOK");
+                });
+                Call(main, "MenuItemCatalogEditThisItem_Click");
+                ZealFixture.Select(main.EditFormInformation.TabItemList, 2);
+                Call(main, "MenuItemCatalogAddToMyPage_Click");
+                string path = m_Fixture.TempFile(".xml");
+                Assert.True(main.ZealProject.WriteProject(path));
+                main.ProjectFilePathAndName = path;
+                main.ProjectOpenMode = FormMain.EnumProjectOpenMode.RecentProject;
+                ZealFixture.Call(main, "RenewProject");
+                Assert.Equal("Heater MV", main.ViewDataItemList.ItemListPage.Last().Item.Single().DefaultItemName);
             });
         }
     }

@@ -247,9 +247,8 @@ namespace Zeal
             CPage targetPage = Page[pageScale];
 
             // The scan runs from the bottom to find the last line starting at or before the new
-            // address. The add is allowed only if that line is a blank row at least as long as the
-            // new line. The comparison uses the blank row's whole length and ignores the offset of
-            // the new address within it.
+            // address. The add is allowed only if that line is a blank row in which the new line
+            // ends.
             ret = false;
             for (int j = targetPage.Line.Count - 1; j >= 0; j--)
             {
@@ -259,7 +258,7 @@ namespace Zeal
                     {
                         break;
                     }
-                    if (targetPage.Line[j].Length < lineData.Length)
+                    if (targetPage.Line[j].StartAddress + targetPage.Line[j].Length < lineData.StartAddress + lineData.Length)
                     {
                         break;
                     }
@@ -462,7 +461,7 @@ namespace Zeal
                     else
                     {
                         //置き換えの行を挿入する場所が空いているか＆置き換えの行の長さが穴埋めの長さ以下
-                        if (Page[targetPageScale].Line[j].Length >= lineData.Length)
+                        if (Page[targetPageScale].Line[j].StartAddress + Page[targetPageScale].Line[j].Length >= lineData.StartAddress + lineData.Length)
                         {
                             //置き換え新レジスタの追加
                             Page[targetPageScale].Line.Add(lineData);

@@ -2982,10 +2982,11 @@ namespace Zeal
             {
                 viewComUpload.ShowDialog(this);
             }
-            // The uploaded PLC map replaces the view data. Only the register map grid is redrawn
-            // here.
+            // The uploaded PLC map replaces the view data.
             this.Converter.PlcMapToViewData();
 
+            this.ViewDataItemList.RenewIsRegistered();
+            this.RenewItemList();
             this.RenewRegisterMap();
             if (this.ComResult != CComMain.EnumComResult.NoError)
             {
@@ -3640,7 +3641,7 @@ namespace Zeal
 				}
 				else
 				{
-					NewInfo.InternalInfo.ItemName = SourceInfo.UserItemName;
+					NewInfo.InternalInfo.ItemName = SourceItem.UserItemName;
 				}
 				NewInfo.InternalInfo.IdName = SourceInfo.InternalInfo.IdName;
 				NewInfo.InternalInfo.DefaultComment = SourceInfo.InternalInfo.DefaultComment;
@@ -4004,9 +4005,11 @@ namespace Zeal
 				dataGridView.RowHeadersVisible = false;
 				dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 				dataGridView.AllowUserToAddRows = false;
+				dataGridView.AllowUserToDeleteRows = false;
 				dataGridView.AllowUserToResizeRows = false;
 				dataGridView.MultiSelect = false;
 				dataGridView.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridViewRegisterMap1_CellDoubleClick);
+				dataGridView.KeyDown += new KeyEventHandler(this.tabControlRegisterMap_KeyDown);
 				this.tabControlRegisterMap.TabPages.Add(tabPage);
 				this.tabControlRegisterMap.Dock = DockStyle.Fill;
 			}
