@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -280,18 +279,32 @@ namespace Zeal.Tests
             m_Fixture.Run(() =>
             {
                 FormMain main = m_Fixture.NewMain();
-                string[] files = new[] { "Default1033", "Default1041" }.Select(d => Path.Combine(main.ThisProductPath, d))
-                    .Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.xml")).ToArray();
-                Assert.NotEmpty(files);
-                foreach (string file in files)
+                // Every master, slave and channel count that the welcome window's Open Default Project offers.
+                string[] masters, slaves, channelCounts;
+                using (FormSelectProject welcome = new FormSelectProject(main))
                 {
+                    masters = ZealFixture.Get<ComboBox>(welcome, "comboBoxMaster").Items.Cast<string>().ToArray();
+                    slaves = ZealFixture.Get<ComboBox>(welcome, "comboBoxSlave").Items.Cast<string>().ToArray();
+                    channelCounts = ZealFixture.Get<ComboBox>(welcome, "comboBoxChannels").Items.Cast<string>().ToArray();
+                }
+                foreach (string language in new[] { "1033", "1041" })
+                for (int m = 0; m < masters.Length; m++)
+                foreach (string slave in slaves)
+                foreach (string channels in channelCounts)
+                {
+                    string file = Path.Combine(main.ThisProductPath, "Default" + language, (m + 1) + slave + "_" + channels + "ch.xml");
+                    Assert.True(File.Exists(file), file + " is missing");
+                    if (masters[m] != "MELSEC" && slave != "Z-COM")
+                    {
+                        m_Fixture.ExpectMessage(DialogResult.OK);  // the warning of an unusual combination
+                    }
                     // Opened as the welcome window's Open Default Project opens it.
                     main.ProjectFilePathAndName = file;
                     main.ProjectOpenMode = FormMain.EnumProjectOpenMode.DefaultProject;
                     ZealFixture.Call(main, "RenewProject");
-                    int channels = int.Parse(Regex.Match(file, @"_(\d+)ch\.xml$").Groups[1].Value);
+                    Assert.Equal(masters[m] + " / SRZ " + slave, main.ZealProject.MasterDevice.DeviceName + " / " + main.ZealProject.SlaveDevice.DeviceName);
                     int[] mapped = ZealFixture.Lines(main).SelectMany(l => Enumerable.Range(l.StartCh, l.Length)).Distinct().OrderBy(c => c).ToArray();
-                    Assert.True(mapped.SequenceEqual(Enumerable.Range(1, channels)), Path.GetFileName(file) + " maps channels " + string.Join(",", mapped));
+                    Assert.True(mapped.SequenceEqual(Enumerable.Range(1, int.Parse(channels))), Path.GetFileName(file) + " maps channels " + string.Join(",", mapped));
                 }
             });
         }
