@@ -460,7 +460,7 @@ namespace Zeal
                     }
                     else
                     {
-                        //置き換えの行を挿入する場所が空いているか＆置き換えの行の長さが穴埋めの長さ以下
+                        //置き換えの行を挿入する場所が空いているか＆置き換えの行が穴埋めの中で終わるか
                         if (Page[targetPageScale].Line[j].StartAddress + Page[targetPageScale].Line[j].Length >= lineData.StartAddress + lineData.Length)
                         {
                             //置き換え新レジスタの追加
