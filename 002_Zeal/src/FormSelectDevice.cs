@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 
@@ -45,17 +47,8 @@ namespace Zeal
         //==================================================================
         public void SelectMasterDevice()
         {
-            IsSlaveStep = false;
-            labelMessage.Text = Main.DisplayString.GetUiInfo(3001);
-            listBoxDevice.Items.Clear();
-            foreach (CMasterDeviceProfile.CDevice device in Main.MasterDeviceProfile.Device)
-            {
-                listBoxDevice.Items.Add(device.DeviceName);
-            }
             // The list position, not DeviceNum, is what CreateNewProject indexes.
-            listBoxDevice.SelectedIndex = Main.MasterDeviceNumOfNewProject;
-            buttonBack.Visible = false;
-            buttonCancel.Visible = true;
+            ShowDevices(false, 3001, Main.MasterDeviceProfile.Device.Select(d => d.DeviceName), Main.MasterDeviceNumOfNewProject);
         }
 
         //==================================================================
@@ -63,17 +56,22 @@ namespace Zeal
         //==================================================================
         public void SelectSlaveDevice()
         {
-            IsSlaveStep = true;
-            labelMessage.Text = Main.DisplayString.GetUiInfo(3002);
+            ShowDevices(true, 3002, Main.SlaveDeviceProfile.Device.Select(d => d.DeviceName), Main.SlaveDeviceNumOfNewProject);
+        }
+
+        private void ShowDevices(bool isSlaveStep, int messageId, IEnumerable<string> deviceNames, int selectedIndex)
+        {
+            IsSlaveStep = isSlaveStep;
+            labelMessage.Text = Main.DisplayString.GetUiInfo(messageId);
             listBoxDevice.Items.Clear();
-            foreach (CSlaveDeviceProfile.CDevice device in Main.SlaveDeviceProfile.Device)
+            foreach (string deviceName in deviceNames)
             {
-                listBoxDevice.Items.Add(device.DeviceName);
+                listBoxDevice.Items.Add(deviceName);
             }
-            listBoxDevice.SelectedIndex = Main.SlaveDeviceNumOfNewProject;
+            listBoxDevice.SelectedIndex = selectedIndex;
             // On the slave step Back (any result but OK) returns to the master step.
-            buttonBack.Visible = true;
-            buttonCancel.Visible = false;
+            buttonBack.Visible = isSlaveStep;
+            buttonCancel.Visible = !isSlaveStep;
         }
 
         //==================================================================
