@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using P04Com1;
 using Xunit;
@@ -35,6 +36,21 @@ namespace Zeal.Tests
             CErrorLog.CRecord last = com.ErrorLog.ReadBuffer[max - 1];
             Assert.Equal(max + 1, last.Address);
             Assert.Equal(new byte[] { 4, (byte)(max + 1) }, last.SendBuffer.Take(last.SendLength));
+
+            // Appends from several threads, while one of them also reads and clears the log.
+            Parallel.For(0, 4, t =>
+            {
+                for (int i = 0; i < 2000; i++)
+                {
+                    com.AppendErrorLog(7, 4, "Reception timeout", i, new byte[] { 4 }, 1, new byte[0], 0);
+                    if (t == 0 && i % 20 == 0)
+                    {
+                        com.ErrorLog.Read();
+                        com.ErrorLog.Initial();
+                    }
+                }
+            });
+            Assert.InRange(com.ErrorLog.Count, 1, max);
         }
 
         [Fact]

@@ -40,6 +40,13 @@ namespace Zeal.Tests
                     main.ViewDataItemList.ItemListPage.Take(catalog.Count).Select(p => p.PageName + ": " + string.Join(", ", p.Item.Select(i => i.DefaultItemName))));
                 Assert.Equal(new[] { "D", "W", "R" }, main.ViewDataRegisterMap.Page.Select(p => p.PageName));
                 Assert.Empty(ZealFixture.Map(main));
+
+                // File > New with the device dialog cancelled keeps the project shown.
+                m_Fixture.Add(main, 0, 10, 4);
+                string[] map = ZealFixture.Map(main);
+                m_Fixture.Expect<FormSelectDevice>(f => f.Close());
+                Call(main, "MenuFileNew_Click");
+                Assert.Equal(map, ZealFixture.Map(main));
             });
         }
 
@@ -53,6 +60,32 @@ namespace Zeal.Tests
                 m_Fixture.Add(main, 1, 14, 8);
                 Assert.Equal(new[] { "D 10 4 0000 1 Measured value (PV) 4", "D 14 8 0040 1 Comprehensive event state 5" },
                     ZealFixture.Map(main));
+
+                // A project whose D page holds all 128 groups: an add on the W page is shown in
+                // the last group with the group-limit error.
+                string path = m_Fixture.TempFile(".xml");
+                Assert.True(main.ZealProject.WriteProject(path));
+                XmlDocument project = new XmlDocument();
+                project.Load(path);
+                XmlNode item = project.SelectSingleNode("//RegisterMapItemInfos[StartAddress='14']");
+                for (int i = 0; i < 126; i++)
+                {
+                    XmlNode copy = item.CloneNode(true);
+                    copy["StartAddress"].InnerText = (30 + 10 * i).ToString();
+                    item.ParentNode.AppendChild(copy);
+                }
+                project.Save(path);
+                main.ProjectFilePathAndName = path;
+                main.ProjectOpenMode = FormMain.EnumProjectOpenMode.RecentProject;
+                ZealFixture.Call(main, "RenewProject");
+                Assert.Equal(128, ZealFixture.Lines(main).Max(l => l.GroupNum));
+                main.EditFormInformation.TabRegisterMap.SelectedIndex = 1;
+                ZealFixture.Select(main.EditFormInformation.TabItemList, 0);
+                m_Fixture.Expect<FormEditRegisterMap>(f => ZealFixture.Click(f, "buttonOK"));
+                m_Fixture.ExpectMessage(DialogResult.OK);
+                Call(main, "buttonAdd_Click");
+                Assert.Equal(new[] { main.DisplayString.GetMessage(405) }, m_Fixture.Messages);
+                Assert.Equal(128, ZealFixture.Lines(main).Last().GroupNum);
             });
         }
 
@@ -72,6 +105,17 @@ namespace Zeal.Tests
                 main.ProjectOpenMode = FormMain.EnumProjectOpenMode.RecentProject;
                 ZealFixture.Call(main, "RenewProject");
                 Assert.Equal(map, ZealFixture.Map(main));
+
+                // File > Exit, saving the changes: a save that fails says so and the program
+                // stays open with the changes.
+                m_Fixture.Add(main, 1, 30, 2);
+                main.ZealProject.ProjectFilePathAndName = Path.Combine(path + ".missing", "project.xml");
+                m_Fixture.ExpectMessage(DialogResult.Yes);
+                m_Fixture.ExpectMessage(DialogResult.OK);
+                Call(main, "MenuFileExit_Click");
+                Assert.Equal(main.DisplayString.GetMessage(201), m_Fixture.Messages.Last());
+                Assert.True(main.Visible && main.m_bModified);
+                main.m_bModified = false;
             });
         }
 
@@ -170,11 +214,37 @@ namespace Zeal.Tests
             {
                 FormMain main = m_Fixture.NewMain();
                 m_Fixture.Add(main, 0, 10, 4);
+                m_Fixture.Add(main, 2, 20, 2);
+                // Group 1's status register lies inside its own line, and three request bits of
+                // two groups share D30. The overlap is shown after each setting.
+                Action overlap = () =>
+                {
+                    m_Fixture.ExpectMessage(DialogResult.OK);
+                    m_Fixture.Expect<FormAllRegisterMap>(f => f.Close());
+                };
+                EditGroup(main, 0, "buttonEdit", f =>
+                {
+                    overlap();
+                    Check(f, "checkBoxComState", "numericUpDownComRegister", 11);
+                    Check(f, "checkBoxSettingRequest", "numericUpDownSettingRegister", 30);
+                    Check(f, "checkBoxMonitorRequest", "numericUpDownMonitorRegister", 30);
+                    ZealFixture.Get<NumericUpDown>(f, "numericUpDownMonitorBit").Value = 1;
+                });
+                EditGroup(main, 1, "buttonEdit", f =>
+                {
+                    overlap();
+                    Check(f, "checkBoxSettingRequest", "numericUpDownSettingRegister", 30);
+                    ZealFixture.Get<NumericUpDown>(f, "numericUpDownSettingBit").Value = 2;
+                });
                 string csv = m_Fixture.TempFile(".csv");
                 string htm = m_Fixture.TempFile(".htm");
                 // What File > Export does with the file name chosen.
                 CAllDataViewMap all = new CAllDataViewMap(main);
                 main.MakeAllDataViewMap(all);
+                // Blanks fill exactly what no line covers; only the first bit at D30 is kept.
+                string blank = main.DisplayString.GetMessage(151);
+                Assert.Equal(new[] { 8, 14, 22, 31 }, all.ListPage[0].ListLine.Where(l => l.Line.ItemName == blank).Select(l => l.Line.StartAddress));
+                Assert.Equal(new[] { 1, 0, 0 }, all.ListPage[0].ListLine.Where(l => l.Line.StartAddress == 30).Select(l => l.Line.Length));
                 main.ExportCsv(csv, all);
                 main.ExportHtml(htm, all);
                 Assert.Contains(",D00010,4,SRZ Z-COM: 0,Measured value (PV),0000,1,1,", File.ReadAllText(csv, Encoding.GetEncoding("shift_jis")));
@@ -200,13 +270,22 @@ namespace Zeal.Tests
                 m_Fixture.ExpectDevices();
                 Call(main, "MenuFileNew_Click");
                 Assert.Empty(ZealFixture.Map(main));
-                m_Fixture.Expect<FormStartCom>(f => ZealFixture.Click(f, "buttonOK"));
-                m_Fixture.Expect<FormComUpload>(ZealFixture.IsDone, f => ZealFixture.Click(f, "buttonOK"));
-                Call(main, "MenuDeviceUpload_Click");
+                Upload(main);
                 Assert.Equal(map, ZealFixture.Map(main));
                 // The item list shows the uploaded items mapped.
                 DataGridView items = (DataGridView)main.EditFormInformation.TabItemList.TabPages[0].Controls[0];
                 Assert.Equal(new object[] { true, false, true }, Enumerable.Range(0, 3).Select(r => items[0, r].Value));
+
+                // Downloaded with the address bias (from system data at D2), uploaded, then
+                // downloaded and uploaded again without it: the groups stay where they were.
+                Bias(main, true);
+                m_Fixture.Download(main);
+                Upload(main);
+                Bias(main, false);
+                m_Fixture.Download(main);
+                Upload(main);
+                Assert.Equal(map, ZealFixture.Map(main));
+                Assert.Equal(10, main.ViewDataSlaveDevice.GroupSettings[0].StartRegisterNum);
             });
         }
 
@@ -242,6 +321,52 @@ namespace Zeal.Tests
             m_Fixture.Expect<FormComCompare>(f => ZealFixture.Click(f, "buttonOK"));
             Call(main, "MenuDeviceCompare_Click");
             return result;
+        }
+
+        private void Upload(FormMain main)
+        {
+            m_Fixture.Expect<FormStartCom>(f => ZealFixture.Click(f, "buttonOK"));
+            m_Fixture.Expect<FormComUpload>(ZealFixture.IsDone, f => ZealFixture.Click(f, "buttonOK"));
+            Call(main, "MenuDeviceUpload_Click");
+        }
+
+        // Device > Slave Device Setting: the address bias on (100, system data at D2) or off.
+        private void Bias(FormMain main, bool on)
+        {
+            m_Fixture.Expect<FormSlaveDeviceSetting>(f =>
+            {
+                ZealFixture.Get<CheckBox>(f, "checkBoxAddressBias").Checked = on;
+                ZealFixture.Get<NumericUpDown>(f, "numericUpDownAddressBias").Value = 100;
+                ZealFixture.Get<NumericUpDown>(f, "numericUpDownSystemRegister").Value = 2;
+                ZealFixture.Click(f, "buttonOK");
+            });
+            Call(main, "MenuDeviceSlaveDeviceSetting_Click");
+        }
+
+        // Device > Slave Device Setting: the group's row, then the button's dialog answered by
+        // answer, then OK.
+        private void EditGroup(FormMain main, int group, string button, Action<Form> answer)
+        {
+            m_Fixture.Expect<FormSlaveDeviceSetting>(f =>
+            {
+                DataGridView groups = ZealFixture.Get<DataGridView>(f, "dataGridView41");
+                groups.CurrentCell = groups[0, group];
+                m_Fixture.Expect<Form>(d => d != f, d =>
+                {
+                    answer(d);
+                    ZealFixture.Click(d, "buttonOK");
+                });
+                ZealFixture.Click(f, button);
+                ZealFixture.Click(f, "buttonOK");
+            });
+            Call(main, "MenuDeviceSlaveDeviceSetting_Click");
+        }
+
+        // Ticks a check box of a dialog and sets the number that goes with it.
+        private static void Check(Form f, string checkBox, string number, int value)
+        {
+            ZealFixture.Get<CheckBox>(f, checkBox).Checked = true;
+            ZealFixture.Get<NumericUpDown>(f, number).Value = value;
         }
 
         [Fact]
@@ -352,6 +477,16 @@ namespace Zeal.Tests
                 });
                 Call(main, "MenuDeviceSlaveDeviceSetting_Click");
                 Assert.Equal(18, main.m_iMaxRegisterAddress);
+
+                // Advanced: a shift past register 0 stops there, on the system data.
+                EditGroup(main, 0, "buttonEdit", f => Check(f, "checkBoxComState", "numericUpDownComRegister", 30));
+                EditGroup(main, 0, "buttonAdvancedSetting", f =>
+                {
+                    Check(f, "CheckBoxChangeRegAddress", "numericUpDownRegAddress", -100);
+                    m_Fixture.ExpectMessage(DialogResult.OK);
+                    m_Fixture.Expect<FormAllRegisterMap>(d => d.Close());
+                });
+                Assert.Equal(0, main.ViewDataSlaveDevice.GroupSettings[0].GroupData.stat_regadd);
             });
         }
 

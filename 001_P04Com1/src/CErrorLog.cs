@@ -230,8 +230,8 @@ namespace P04Com1
             record.Date = now.Year.ToString() + "/" + now.Month.ToString() + "/" + now.Day.ToString();
             record.Time = now.Hour.ToString() + ":" + now.Minute.ToString() + ":" + now.Second.ToString();
 
-            // Waits at most about 10 msec for m_LogLock to clear and then proceeds anyway, so a
-            // wait that runs out does not stop the update.
+            // Waits at most about 10 msec for m_LogLock to clear; the update itself runs under
+            // m_Lock, so an Append, Read or Initial on another thread waits until it ends.
             for (int i = 0; i < 10; i++)
             {
                 if (!m_LogLock) break;
@@ -239,29 +239,32 @@ namespace P04Com1
             }
             m_LogLock = true;
 
-            // disable updating of buffer while reading.
-            if (CountMax <= Count)
+            lock (m_Lock)
             {
-                for (int i = 0; i < CountMax - 1; i++)
+                // disable updating of buffer while reading.
+                if (CountMax <= Count)
                 {
-                    // Only references move here, so after the shift nothing is copied and each
-                    // slot still points to a record object.
-                    m_Log[i] = m_Log[i + 1];
+                    for (int i = 0; i < CountMax - 1; i++)
+                    {
+                        // Only references move here, so after the shift nothing is copied and each
+                        // slot still points to a record object.
+                        m_Log[i] = m_Log[i + 1];
+                    }
+                    // When full, entries shift one slot toward index 0, which drops the oldest at
+                    // index 0, and the new record goes into the last slot; Count stays at CountMax.
+                    m_Log[Count - 1] = record;
                 }
-                // When full, entries shift one slot toward index 0, which drops the oldest at
-                // index 0, and the new record goes into the last slot; Count stays at CountMax.
-                m_Log[Count - 1] = record;
+                else
+                {
+                    // The caller's record object itself is stored, not copied, so later changes the
+                    // caller makes to it show up in the log.
+                    m_Log[Count] = record;
+                    Count++;
+                }
+                // Stays true until Read copies the log, so readers can tell whether new entries
+                // arrived since the last read.
+                IsAdded = true;
             }
-            else
-            {
-                // The caller's record object itself is stored, not copied, so later changes the
-                // caller makes to it show up in the log.
-                m_Log[Count] = record;
-                Count++;
-            }
-            // Stays true until Read copies the log, so readers can tell whether new entries
-            // arrived since the last read.
-            IsAdded = true;
 
             m_LogLock = false;
         }
@@ -275,14 +278,17 @@ namespace P04Com1
             }
             m_LogLock = true;
 
-            // copy log to readbuffer
-            for (int i = 0; i < Count; i++)
+            lock (m_Lock)
             {
-                // Only the first Count slots are overwritten; after Initial and fewer appends,
-                // later slots keep entries from earlier reads.
-                ReadBuffer[i] = Log[i];
+                // copy log to readbuffer
+                for (int i = 0; i < Count; i++)
+                {
+                    // Only the first Count slots are overwritten; after Initial and fewer appends,
+                    // later slots keep entries from earlier reads.
+                    ReadBuffer[i] = Log[i];
+                }
+                IsAdded = false;
             }
-            IsAdded = false;
 
             m_LogLock = false;
         }

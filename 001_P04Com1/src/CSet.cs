@@ -327,7 +327,7 @@ namespace P04Com1
     /// <summary>
     /// Only the first child of ComPort is read. A missing file, bad XML, no ComPort root, or a
     /// first child that is not an element all land in the catch. That path returns false with
-    /// userName set to an empty string.
+    /// userName set to an empty string. A ComPort with no child returns false with "NoName".
     /// </summary>
     public bool Load(out string userName)
     {
@@ -352,6 +352,10 @@ namespace P04Com1
       catch
       {
         userName = "";
+        return false;
+      }
+      if (user == null)
+      {
         return false;
       }
       Name = user.GetAttribute("Name");

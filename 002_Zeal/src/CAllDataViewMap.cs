@@ -124,9 +124,9 @@ namespace Zeal
                                 cLine.Overlap = true;
                             }
                         }
-                        // Once a line's Length has been set to 0, this end address falls one below
-                        // its start, so the next line is compared against that.
-                        iBeforeEndAddress = cLine.Line.StartAddress + cLine.Line.Length - 1;
+                        // The end covered so far never moves back, so a line whose Length was set
+                        // to 0, or one inside the previous line, leaves it where it was.
+                        iBeforeEndAddress = Math.Max(iBeforeEndAddress, cLine.Line.StartAddress + cLine.Line.Length - 1);
                         iBeforeBitAddress = cLine.Bit;
                         ListTemp.Add(cLine);
                     }
@@ -171,8 +171,8 @@ namespace Zeal
                     }
                     ListPage[iPageNum].ListLine.Add(cLine);
                     // An overlapping line has a start below the cursor, so no filler is added
-                    // before it, but its full length is still added to the cursor.
-                    iStartRegisterNum += cLine.Line.Length;
+                    // before it, and the cursor moves only past what it covers beyond the cursor.
+                    iStartRegisterNum = Math.Max(iStartRegisterNum, cLine.Line.StartAddress + cLine.Line.Length);
                 }
 
                 // The tail filler covers cursor..end inclusive. With the cursor at 200 and the end

@@ -164,9 +164,17 @@ namespace Zeal
                         if (bIsPageFirstGroup == true)
                         {
                             bIsPageFirstGroup = false;
-                            // The start of a page only advances the counter. Because beforeLine is
-                            // null here, the slot is renewed without a second increment.
-                            iGroupCountTemp++;
+                            // The start of a page only advances the counter, within the same 128
+                            // bound as below. Because beforeLine is null here, the slot is renewed
+                            // without a second increment.
+                            if (iGroupCountTemp < 127)
+                            {
+                                iGroupCountTemp++;
+                            }
+                            else
+                            {
+                                Main.IsGroupNumOver = true;
+                            }
                         }
 
                         if (beforeLine == null)
@@ -269,11 +277,14 @@ namespace Zeal
                 for (int iLine = 0; iLine < cRegisterPage.Line.Count; iLine++)
                 {
                     CViewDataRegisterMap.CPage.CLine currentLine = cRegisterPage.Line[iLine];
-                    // GroupNum indexes GroupSettings directly, so it must already be a valid
-                    // index; -1 on a filler line would be out of range.
-                    CViewDataSlaveDevice.CGroupSettings groupSettings = Main.ViewDataSlaveDevice.GroupSettings[currentLine.GroupNum];
-                    currentLine.strCommAttribute = Main.DataTools.GetCommAttributeString(groupSettings.CommAttribute);
-                    currentLine.NotAutoUpdateFlag = Main.DataTools.GetNotAutoUpdateFlagString(groupSettings.NotAutoUpdateFlag, groupSettings.CommAttribute);
+                    // GroupNum is 1-based, so group n has GroupSettings[n - 1]; filler lines carry
+                    // -1 and keep their own attributes.
+                    if (currentLine.GroupNum != -1)
+                    {
+                        CViewDataSlaveDevice.CGroupSettings groupSettings = Main.ViewDataSlaveDevice.GroupSettings[currentLine.GroupNum - 1];
+                        currentLine.strCommAttribute = Main.DataTools.GetCommAttributeString(groupSettings.CommAttribute);
+                        currentLine.NotAutoUpdateFlag = Main.DataTools.GetNotAutoUpdateFlagString(groupSettings.NotAutoUpdateFlag, groupSettings.CommAttribute);
+                    }
                 }
             }
             return true;

@@ -441,7 +441,8 @@ namespace Zeal {
 
                     } else {
                         // Without the bias, all values are written as they are held. No offset is
-                        // taken and no selector is forced. The bias items are written as 0.
+                        // taken and only selector 1 is changed (below). The bias items are written
+                        // as 0.
                         Main.PlcMap.PlcMapGroup.SetItem(i, 1, 1,
                             TmpGroupSettings.EndRegisterNum - TmpGroupSettings.StartRegisterNum + 1);
 
@@ -490,8 +491,10 @@ namespace Zeal {
                         Main.PlcMap.PlcMapGroup.SetItem(i, 9, 2,
                             TmpGroupSettings.GroupData.monb_regbit);
 
+                        // The addresses are absolute here, so selector 1 (system-data based, as
+                        // read from a map downloaded with the bias) is written as 0.
                         Main.PlcMap.PlcMapGroup.SetItem(i, 4, 4,
-                            TmpGroupSettings.SelectData);
+                            TmpGroupSettings.SelectData == 1 ? 0 : TmpGroupSettings.SelectData);
 
                         Main.PlcMap.PlcMapGroup.SetItem(i, 5, 4,
                             TmpGroupSettings.RegisterNameNum);

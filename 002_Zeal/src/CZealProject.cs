@@ -2239,6 +2239,7 @@ namespace Zeal
                         DeviceAddress = source.DeviceAddress;
                         AddressMessage = source.AddressMessage;
                         ItemName = source.ItemName;
+                        StartCh = source.StartCh;
                         CommAttribute = source.CommAttribute;
                         NotAutoUpdateFlag = source.NotAutoUpdateFlag;
                         Comment = source.Comment;

@@ -188,7 +188,10 @@ namespace Zeal
                             Main.ComResult = CComMain.EnumComResult.ComError;
                             ProcessCounter = EnumComProcessCounter.Abort;
 
+                            // The timer waits while the box is open, so Abort runs after it.
+                            timer1_FormComCompare.Stop();
                             MessageBox.Show(Main.DisplayString.GetMessage(604), Main.DisplayString.GetMessage(11), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            timer1_FormComCompare.Start();
                         }
 
                         break;

@@ -260,11 +260,14 @@ namespace Zeal
                             // ComError.
                             Main.ComResult = CComMain.EnumComResult.ComError;
                             ProcessCounter = EnumComProcessCounter.Abort;
+                            // The timer waits while the box is open, so Abort runs after it.
+                            timer1_FormComDownload.Stop();
                             System.Windows.Forms.MessageBox.Show(
                                 Main.DisplayString.GetMessage(604),             // "通信変換変換器が見つかりませんでした。",
                                 Main.DisplayString.GetMessage(11),             // "通信ポート変換器",
                                 System.Windows.Forms.MessageBoxButtons.OK,
                                 System.Windows.Forms.MessageBoxIcon.Error);
+                            timer1_FormComDownload.Start();
                         }
                         break;
 

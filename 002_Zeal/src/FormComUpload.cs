@@ -131,8 +131,11 @@ namespace Zeal
                         {
                             Main.ComResult = CComMain.EnumComResult.ComError;
                             ProcessCounter = EnumComProcessCounter.Abort;
+                            // The timer waits while the box is open, so Abort runs after it.
+                            timer1_FormComUpload.Stop();
                             MessageBox.Show(Main.DisplayString.GetMessage(604), Main.DisplayString.GetMessage(11),
                                 MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                            timer1_FormComUpload.Start();
                         }
                         else
                         {

@@ -138,6 +138,7 @@ namespace Zeal
 			{
 				buttonTextColor.BackColor = colorDialog.Color;
 			}
+			colorDialog.Dispose();
 		}
 
 		/// <summary>
@@ -153,6 +154,7 @@ namespace Zeal
 			{
 				buttonBackgroundColor.BackColor = colorDialog.Color;
 			}
+			colorDialog.Dispose();
 		}
 
 		/// <summary>

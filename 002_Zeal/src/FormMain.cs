@@ -1739,6 +1739,33 @@ namespace Zeal
             // タイマー停止
             this.timer1_FormMain.Stop();
 
+            // File > New and File > Open ask before any data class is replaced, so cancelling the
+            // device or file dialog keeps the project shown; with none shown yet, Open ends the
+            // program as before.
+            bool bSelected = true;
+            if (this.ProjectOpenMode == FormMain.EnumProjectOpenMode.NewProject)
+            {
+                bSelected = this.SelectDeviceDialog();
+            }
+            else if (this.ProjectOpenMode == FormMain.EnumProjectOpenMode.ExistedProject)
+            {
+                bSelected = this.OpenProjectWithDialog();
+            }
+            if (!bSelected)
+            {
+                if (this.ZealProject != null)
+                {
+                    this.timer1_FormMain.Start();
+                }
+                else
+                {
+                    // FormMain_Shown exits the application when it finds this mode, that is,
+                    // when the open dialog is cancelled at start-up.
+                    this.ProjectOpenMode = EnumProjectOpenMode.ExitApplication;
+                }
+                return;
+            }
+
             // 各クラスのインスタンスをののち
             this.ComMain = new CComMain(this);
             // The timer was stopped first because its tick resizes grids belonging to the data
@@ -1765,12 +1792,7 @@ namespace Zeal
             switch (this.ProjectOpenMode)
             {
                 case FormMain.EnumProjectOpenMode.NewProject:
-                    // Cancelling device selection returns before the string files are re-read and
-                    // before the timer restarts, so the timer stays stopped.
-                    if (!this.SelectDeviceDialog())
-                    {
-                        return;
-                    }
+                    // The devices were chosen above.
                     if (this.ZealProject.CreateNewProject() == true)
                     {
                         // プロジェクトファイルの取得・解析成功
@@ -1801,26 +1823,17 @@ namespace Zeal
                     this.MenuFileSave.Enabled = false;
                     break;
                 case FormMain.EnumProjectOpenMode.ExistedProject:
-                    if (this.OpenProjectWithDialog())
+                    // The file was chosen above.
+                    if (this.ZealProject.ReadProject(this.ProjectFilePathAndName) == true)
                     {
-                        if (this.ZealProject.ReadProject(this.ProjectFilePathAndName) == true)
-                        {
-                            // プロジェクトファイルの取得・解析成功
-                            this.Renew();
-                            // An opened file is checked for overlaps and address-bias limits. The
-                            // new-project branches check the master and slave pairing instead.
-                            this.CheckRegisterMap();
-                            m_bModified = false;
-                        }
-                        this.MenuFileSave.Enabled = true;
+                        // プロジェクトファイルの取得・解析成功
+                        this.Renew();
+                        // An opened file is checked for overlaps and address-bias limits. The
+                        // new-project branches check the master and slave pairing instead.
+                        this.CheckRegisterMap();
+                        m_bModified = false;
                     }
-                    else
-                    {
-                        // FormMain_Shown exits the application when it finds this mode. That only
-                        // takes effect before the form is first shown, that is, when the open
-                        // dialog is cancelled at start-up.
-                        this.ProjectOpenMode = EnumProjectOpenMode.ExitApplication;
-                    }
+                    this.MenuFileSave.Enabled = true;
                     break;
                 case FormMain.EnumProjectOpenMode.RecentProject:
                     if (this.ZealProject.ReadProject(this.ProjectFilePathAndName) == true)
@@ -1876,11 +1889,22 @@ namespace Zeal
                 // マスターデバイスのイメージ
                 string strPath = this.ThisProductPath + "\\" + this.ZealProject.MasterDevice.ImageFileName;
                 // Image paths are relative to the program folder. A missing or unreadable file is
-                // ignored. If the master image fails, the slave image is not loaded either.
+                // ignored. If the master image fails, the slave image is not loaded either. The
+                // image replaced is released.
+                Image oldImage = pictureBoxMasterDeviceImage.Image;
                 pictureBoxMasterDeviceImage.Image = Image.FromFile(strPath);
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
+                }
                 // スレーブデバイスのイメージ
                 strPath = this.ThisProductPath + "\\" + this.ZealProject.SlaveDevice.ImageFileName;
+                oldImage = pictureBoxSlaveDeviceImage.Image;
                 pictureBoxSlaveDeviceImage.Image = Image.FromFile(strPath);
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
+                }
             }
             catch
             {
@@ -2026,7 +2050,13 @@ namespace Zeal
                 Boolean resWrite = this.ZealProject.WriteProject();
                 // 管理情報保存
                 this.CurrentMode.WriteFile();
-                // Save writes both the project and the CurrentMode settings.
+                // Save writes both the project and the CurrentMode settings. A project that was
+                // not written says so and stays modified.
+                if (resWrite == false)
+                {
+                    MessageBox.Show(this.DisplayString.GetMessage(201), this.DisplayString.GetMessage(11), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 m_bModified = false;
             }
         }
@@ -2056,6 +2086,9 @@ namespace Zeal
                         if (res == true)
                         {
                             res = this.ZealProject.WriteProject(saveFileDialog.FileName);
+                        }
+                        if (res == true)
+                        {
                             // 管理情報保存
                             this.CurrentMode.WriteFile();
                             // After Save As writes a file, plain Save becomes available.
@@ -2066,6 +2099,11 @@ namespace Zeal
                     catch
                     {
                         res = false;
+                    }
+                    // A project that was not written says so and stays modified.
+                    if (res == false)
+                    {
+                        MessageBox.Show(this.DisplayString.GetMessage(201), this.DisplayString.GetMessage(11), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -2620,6 +2658,12 @@ namespace Zeal
                     {
                         // With no file path yet, the project is saved through Save As.
                         this.MenuFileSaveAs_Click(null, null);
+                    }
+                    // A save that was cancelled or failed leaves the flag set: the program stays
+                    // open with the edits.
+                    if (this.m_bModified == true)
+                    {
+                        return;
                     }
                 }
                 // Clearing the flag before Close keeps FormMain_FormClosing from asking a second
@@ -3294,7 +3338,8 @@ namespace Zeal
 			{
 				// 保存するかの問答
 				DialogResult resMB;
-				// Closing offers only Yes or No, so this prompt cannot cancel the close.
+				// Closing offers only Yes or No; only a Yes whose save is cancelled or fails
+				// cancels the close.
 				resMB = MessageBox.Show(this.DisplayString.GetMessage(200),
 						this.DisplayString.GetMessage(10),
 						MessageBoxButtons.YesNo);
@@ -3307,6 +3352,11 @@ namespace Zeal
 					else
 					{
 						this.MenuFileSaveAs_Click(null, null);
+					}
+					if (this.m_bModified == true)
+					{
+						e.Cancel = true;
+						return;
 					}
 				}
 				m_bModified = false;
@@ -3557,6 +3607,7 @@ namespace Zeal
 				dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 				dataGridView.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells);
 				dataGridView.AutoResizeColumnHeadersHeight();
+				dataGridView.MouseClick -= new MouseEventHandler(this.ContextMenuItemList_Click);
 				dataGridView.MouseClick += new MouseEventHandler(this.ContextMenuItemList_Click);
 			}
 			this.tabControlItemList.SelectedIndex = iSelectedTab;
@@ -4132,6 +4183,7 @@ namespace Zeal
 				dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 				dataGridView.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells);
 				dataGridView.AutoResizeColumnHeadersHeight();
+				dataGridView.MouseClick -= new MouseEventHandler(this.ContextMenuRegisterMap_Click);
 				dataGridView.MouseClick += new MouseEventHandler(this.ContextMenuRegisterMap_Click);
 				// While the group limit is exceeded, the grid scrolls to its last row.
 				if (this.IsGroupNumOver && 0 < dataGridView.Rows.Count)

@@ -150,7 +150,7 @@ namespace Zeal
 			labelChannels.Text = Main.DisplayString.GetUiInfo(1508);
 			buttonVersion.Text = Main.DisplayString.GetUiInfo(1509);
 			buttonHelp.Text = Main.DisplayString.GetUiInfo(600);
-			buttonCancel.Text = Main.DisplayString.GetUiInfo(149);
+			buttonOK.Text = Main.DisplayString.GetUiInfo(12);
 			buttonCancel.Text = Main.DisplayString.GetUiInfo(13);
 		}
 

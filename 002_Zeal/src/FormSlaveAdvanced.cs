@@ -102,9 +102,9 @@ namespace Zeal
 						}
 						if (CheckBoxChangeRegAddress.Checked)
 						{
-							// The shift is added with no range check. For example, address 100
-							// with a shift of -30 gives 70, and with -150 gives -50.
-							groupSetting.GroupData.stat_regadd = groupSetting.GroupData.stat_regadd + (int)numericUpDownRegAddress.Value;
+							// A shift below the first register stops at 0. For example, address
+							// 100 with a shift of -30 gives 70, and with -150 gives 0.
+							groupSetting.GroupData.stat_regadd = Math.Max(0, groupSetting.GroupData.stat_regadd + (int)numericUpDownRegAddress.Value);
 						}
 					}
 					// 不要群
@@ -116,7 +116,7 @@ namespace Zeal
 						}
 						if (CheckBoxChangeRegAddress.Checked)
 						{
-							groupSetting.GroupData.setb_regadd = groupSetting.GroupData.setb_regadd + (int)numericUpDownRegAddress.Value;
+							groupSetting.GroupData.setb_regadd = Math.Max(0, groupSetting.GroupData.setb_regadd + (int)numericUpDownRegAddress.Value);
 						}
 					}
 					// 不要群
@@ -128,7 +128,7 @@ namespace Zeal
 						}
 						if (CheckBoxChangeRegAddress.Checked)
 						{
-							groupSetting.GroupData.monb_regadd = groupSetting.GroupData.monb_regadd + (int)numericUpDownRegAddress.Value;
+							groupSetting.GroupData.monb_regadd = Math.Max(0, groupSetting.GroupData.monb_regadd + (int)numericUpDownRegAddress.Value);
 						}
 					}
 				}

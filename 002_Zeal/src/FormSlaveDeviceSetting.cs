@@ -353,6 +353,7 @@ namespace Zeal
             // reaches the project until OK.
             FormEditSlaveDevice dialog = new FormEditSlaveDevice ( this.Main, groupIndex, dataGridView41.CurrentRow, tempSlaveDevice.GroupSettings[groupIndex] );
             dialog.ShowDialog ();
+            dialog.Dispose ();
             // The row is redrawn whatever the edit dialog returned.
             RenewDataGridRow ( dataGridView41.CurrentRow.Index );
         }
@@ -371,6 +372,7 @@ namespace Zeal
                 // values held in the copy. The grid is rebuilt from scratch.
                 Renew ();
             }
+            dialog.Dispose ();
         }
 
         private void buttonOK_Click ( object sender, EventArgs e )

@@ -509,11 +509,10 @@ namespace Zeal
             for (int i = 0; i < curDevice.DeviceRegister.Count; i++)
             {
                 CMasterDeviceProfile.CDevice.CDeviceRegister deviceRegister = curDevice.DeviceRegister[i];
-                // Substring throws ArgumentOutOfRangeException when formattedRegister is shorter
-                // than a register name, and nothing here catches it. The loop does not stop at the
-                // first match, so when several names are prefixes of the input the last one in
-                // list order wins.
-                if (deviceRegister.Name == formattedRegister.Substring(0, deviceRegister.Name.Length))
+                // An input shorter than a register name does not match it. The loop does not stop
+                // at the first match, so when several names are prefixes of the input the last one
+                // in list order wins.
+                if (formattedRegister.StartsWith(deviceRegister.Name, StringComparison.Ordinal))
                 {
                     //	一致した、レジスタ名を決定
                     curRegisterNameId = i;
@@ -527,9 +526,11 @@ namespace Zeal
             //	一致したレジスタ名より、基数を割り出し、レジスタ番号を取得
             {
                 CMasterDeviceProfile.CDevice.CDeviceRegister arbRegister = curDevice.DeviceRegister[curRegisterNameId];
-                string numString = formattedRegister.Substring(arbRegister.Name.Length);
+                string numString;
                 try
                 {
+                    // An input shorter than the name used lands in the catch as well.
+                    numString = formattedRegister.Substring(arbRegister.Name.Length);
                     // Convert.ToInt32 with a radix accepts only 2, 8, 10 or 16; any other Radix
                     // from the profile throws and lands in the catch, as does an empty or
                     // malformed number part.
