@@ -215,7 +215,7 @@ namespace Zeal.Tests
                 FormMain main = m_Fixture.NewMain();
                 m_Fixture.Add(main, 0, 10, 4);
                 m_Fixture.Add(main, 2, 20, 2);
-                // Group 1's status register lies inside its own line, and three request bits of
+                // Group 1's status register lies inside its own line, and four request bits of
                 // two groups share D30. The overlap is shown after each setting.
                 Action overlap = () =>
                 {
@@ -235,6 +235,8 @@ namespace Zeal.Tests
                     overlap();
                     Check(f, "checkBoxSettingRequest", "numericUpDownSettingRegister", 30);
                     ZealFixture.Get<NumericUpDown>(f, "numericUpDownSettingBit").Value = 2;
+                    Check(f, "checkBoxMonitorRequest", "numericUpDownMonitorRegister", 30);
+                    ZealFixture.Get<NumericUpDown>(f, "numericUpDownMonitorBit").Value = 3;
                 });
                 string csv = m_Fixture.TempFile(".csv");
                 string htm = m_Fixture.TempFile(".htm");
@@ -244,7 +246,7 @@ namespace Zeal.Tests
                 // Blanks fill exactly what no line covers; only the first bit at D30 is kept.
                 string blank = main.DisplayString.GetMessage(151);
                 Assert.Equal(new[] { 8, 14, 22, 31 }, all.ListPage[0].ListLine.Where(l => l.Line.ItemName == blank).Select(l => l.Line.StartAddress));
-                Assert.Equal(new[] { 1, 0, 0 }, all.ListPage[0].ListLine.Where(l => l.Line.StartAddress == 30).Select(l => l.Line.Length));
+                Assert.Equal(new[] { 1, 0, 0, 0 }, all.ListPage[0].ListLine.Where(l => l.Line.StartAddress == 30).Select(l => l.Line.Length));
                 main.ExportCsv(csv, all);
                 main.ExportHtml(htm, all);
                 Assert.Contains(",D00010,4,SRZ Z-COM: 0,Measured value (PV),0000,1,1,", File.ReadAllText(csv, Encoding.GetEncoding("shift_jis")));
