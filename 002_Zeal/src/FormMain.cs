@@ -1739,11 +1739,13 @@ namespace Zeal
             // タイマー停止
             this.timer1_FormMain.Stop();
 
-            // File > New and File > Open ask before any data class is replaced, so cancelling the
-            // device or file dialog keeps the project shown; with none shown yet, Open ends the
-            // program as before.
+            // File > New and File > Open, and the welcome window's New while a project is shown,
+            // ask before any data class is replaced, so cancelling the device or file dialog keeps
+            // the project shown; with none shown yet, Open ends the program as before.
+            bool bShown = this.ZealProject != null;
             bool bSelected = true;
-            if (this.ProjectOpenMode == FormMain.EnumProjectOpenMode.NewProject)
+            if (this.ProjectOpenMode == FormMain.EnumProjectOpenMode.NewProject
+                || (this.ProjectOpenMode == FormMain.EnumProjectOpenMode.WelcomeNewProject && bShown))
             {
                 bSelected = this.SelectDeviceDialog();
             }
@@ -1753,9 +1755,14 @@ namespace Zeal
             }
             if (!bSelected)
             {
-                if (this.ZealProject != null)
+                if (bShown)
                 {
                     this.timer1_FormMain.Start();
+                    if (this.ProjectOpenMode == FormMain.EnumProjectOpenMode.WelcomeNewProject)
+                    {
+                        // ウェルカムウィンドウ表示
+                        this.MenuFileWelcomeWindow_Click(null, null);
+                    }
                 }
                 else
                 {
@@ -1806,8 +1813,8 @@ namespace Zeal
                     break;
                 case FormMain.EnumProjectOpenMode.WelcomeNewProject:
                     // Cancelling here reopens the welcome window, which can call RenewProject
-                    // again.
-                    if (!this.SelectDeviceDialog())
+                    // again. With a project shown, the devices were chosen above.
+                    if (!bShown && !this.SelectDeviceDialog())
                     {
                         // ウェルカムウィンドウ表示
                         this.MenuFileWelcomeWindow_Click(null, null);
