@@ -223,6 +223,14 @@ namespace Zeal.Tests
             Call(main, "MenuDeviceDownload_Click", null, EventArgs.Empty);
         }
 
+        /// <summary>Device > Upload, answered until its dialog has run to its end.</summary>
+        public void Upload(FormMain main)
+        {
+            Expect<FormStartCom>(f => Click(f, "buttonOK"));
+            Expect<FormComUpload>(IsDone, f => Click(f, "buttonOK"));
+            Call(main, "MenuDeviceUpload_Click", null, EventArgs.Empty);
+        }
+
         /// <summary>A transfer dialog has run to its end.</summary>
         public static bool IsDone(Form transfer)
         {

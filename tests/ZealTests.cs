@@ -272,7 +272,7 @@ namespace Zeal.Tests
                 m_Fixture.ExpectDevices();
                 Call(main, "MenuFileNew_Click");
                 Assert.Empty(ZealFixture.Map(main));
-                Upload(main);
+                m_Fixture.Upload(main);
                 Assert.Equal(map, ZealFixture.Map(main));
                 // The item list shows the uploaded items mapped.
                 DataGridView items = (DataGridView)main.EditFormInformation.TabItemList.TabPages[0].Controls[0];
@@ -282,10 +282,10 @@ namespace Zeal.Tests
                 // downloaded and uploaded again without it: the groups stay where they were.
                 Bias(main, true);
                 m_Fixture.Download(main);
-                Upload(main);
+                m_Fixture.Upload(main);
                 Bias(main, false);
                 m_Fixture.Download(main);
-                Upload(main);
+                m_Fixture.Upload(main);
                 Assert.Equal(map, ZealFixture.Map(main));
                 Assert.Equal(10, main.ViewDataSlaveDevice.GroupSettings[0].StartRegisterNum);
             });
@@ -323,13 +323,6 @@ namespace Zeal.Tests
             m_Fixture.Expect<FormComCompare>(f => ZealFixture.Click(f, "buttonOK"));
             Call(main, "MenuDeviceCompare_Click");
             return result;
-        }
-
-        private void Upload(FormMain main)
-        {
-            m_Fixture.Expect<FormStartCom>(f => ZealFixture.Click(f, "buttonOK"));
-            m_Fixture.Expect<FormComUpload>(ZealFixture.IsDone, f => ZealFixture.Click(f, "buttonOK"));
-            Call(main, "MenuDeviceUpload_Click");
         }
 
         // Device > Slave Device Setting: the address bias on (100, system data at D2) or off.
